@@ -1,0 +1,63 @@
+// The one shared helper: loads a scene that the example lays out, steps frames, places pieces.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Game
+{
+    public static GameObject Player => GameObject.Find("chr_gesso");
+    public static Vector3 At => Player.transform.position;
+
+    /// <summary>Loads the scene by build index and runs its first frame, so every Start has run.</summary>
+    public static void Load(int scene)
+    {
+        Time.timeScale = 1;
+        Engine.layout = Scenes.Layout;
+        Engine.Load(scene);
+        Engine.Frame();
+    }
+
+    public static void Run(int frames, params KeyCode[] keys)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            Engine.Frame(keys);
+        }
+    }
+
+    public static T Find<T>() => Engine.objects.SelectMany(o => o.components).OfType<T>().First();
+
+    public static bool Bool(string name) => Player.GetComponent<Animator>().GetBool(name);
+
+    public static void Put(GameObject thing, float x, float y) => thing.transform.position = new Vector3(x, y, 0);
+
+    /// <summary>An object at (x, y) with the given parent, or with a trigger box of that size if w > 0.</summary>
+    public static GameObject Make(string name, float x, float y, float w = 0, float h = 0, GameObject parent = null)
+    {
+        GameObject made = new GameObject(name);
+        Put(made, x, y);
+        made.transform.parent = parent?.transform;
+        if (w > 0)
+        {
+            BoxCollider2D box = made.AddComponent<BoxCollider2D>();
+            box.size = new Vector2(w, h);
+            box.isTrigger = true;
+        }
+        return made;
+    }
+
+    /// <summary>How many times the source started playing over these frames.</summary>
+    public static int Plays(AudioSource source, int frames)
+    {
+        int plays = 0;
+        for (int i = 0; i < frames; i++)
+        {
+            bool before = source.isPlaying;
+            Engine.Frame();
+            plays += !before && source.isPlaying ? 1 : 0;
+        }
+        return plays;
+    }
+}
