@@ -1,4 +1,5 @@
 // The one shared helper: loads a scene that the example lays out, steps frames, places pieces.
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -48,15 +49,15 @@ static class Game
         return made;
     }
 
-    /// <summary>How many times the source started playing over these frames.</summary>
-    public static int Plays(AudioSource source, int frames)
+    /// <summary>How many times the sources started playing over these frames.</summary>
+    public static int Plays(int frames, params AudioSource[] sources)
     {
         int plays = 0;
         for (int i = 0; i < frames; i++)
         {
-            bool before = source.isPlaying;
+            bool[] before = Array.ConvertAll(sources, s => s.isPlaying);
             Engine.Frame();
-            plays += !before && source.isPlaying ? 1 : 0;
+            plays += sources.Where((s, j) => !before[j] && s.isPlaying).Count();
         }
         return plays;
     }
