@@ -14,21 +14,21 @@ string line;
 while (!Engine.quit && (line = Console.ReadLine()) != null)
 {
     string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-    if (words.Length == 2 && words[0] == "click" && Scenes.Click(words[1]))
+    bool done = words.Length == 2 && words[0] == "click" ? Scenes.Click(words[1]) : Play(words);
+    Console.WriteLine(done ? Scenes.Report() : "commands: N KEY... (KeyCode names) | click Type.method");
+}
+
+/// <summary>Runs N frames with the named keys held.</summary>
+static bool Play(string[] words)
+{
+    if (words.Length == 0 || !int.TryParse(words[0], out int frames) || !words.Skip(1).All(w => Enum.TryParse(w, out KeyCode _)))
     {
+        return false;
     }
-    else if (words.Length > 0 && int.TryParse(words[0], out int frames) && words.Skip(1).All(w => Enum.TryParse(w, out KeyCode _)))
+    KeyCode[] keys = words.Skip(1).Select(Enum.Parse<KeyCode>).ToArray();
+    for (int i = 0; i < frames && !Engine.quit; i++)
     {
-        KeyCode[] keys = words.Skip(1).Select(Enum.Parse<KeyCode>).ToArray();
-        for (int i = 0; i < frames && !Engine.quit; i++)
-        {
-            Engine.Frame(keys);
-        }
+        Engine.Frame(keys);
     }
-    else
-    {
-        Console.WriteLine("commands: N KEY... (KeyCode names) | click Type.method");
-        continue;
-    }
-    Console.WriteLine(Scenes.Report());
+    return true;
 }

@@ -66,7 +66,7 @@ public static class Scenes
     {
         string[] parts = button.Split('.');
         Component script = Engine.objects.SelectMany(o => o.components).FirstOrDefault(c => c.GetType().Name == parts[0]);
-        System.Reflection.MethodInfo method = script?.GetType().GetMethod(parts.Last());
+        System.Reflection.MethodInfo method = script?.GetType().GetMethod(parts[1]);
         method?.Invoke(script, null);
         return method != null;
     }
