@@ -80,26 +80,29 @@ public class CharacterTests
         Assert.False(Bool("Climb"));
     }
 
+    /// <summary>Press, let go, press again: one frame each.</summary>
+    private static void DoubleTap(KeyCode key)
+    {
+        Run(1, key);
+        Run(1);
+        Run(1, key);
+    }
+
     [Fact]
     public void DashOnDoubleTapInThirdSceneThenCooldown()
     {
         Load(2);
-        Run(3, KeyCode.RightArrow);
-        Run(1);
-        Run(8, KeyCode.RightArrow);
+        DoubleTap(KeyCode.RightArrow);
+        Run(7, KeyCode.RightArrow);
         Assert.InRange(Velocity.x, 15, 22.5f);
         Assert.Equal(0, Velocity.y, 0.01f);
         Run(20, KeyCode.RightArrow);
         Assert.Equal(4.5f, Velocity.x, 0.1f);
         Run(1);
-        Run(1, KeyCode.RightArrow);
-        Run(1);
-        Run(5, KeyCode.RightArrow);
+        DoubleTap(KeyCode.RightArrow);
         Assert.False(Find<Mover>().isFlash);
         Run(60);
-        Run(1, KeyCode.RightArrow);
-        Run(1);
-        Run(1, KeyCode.RightArrow);
+        DoubleTap(KeyCode.RightArrow);
         Assert.True(Find<Mover>().isFlash);
     }
 
@@ -107,16 +110,14 @@ public class CharacterTests
     public void DashEndsOnReleaseAndNeedsLevel3()
     {
         Load(2);
+        DoubleTap(KeyCode.LeftArrow);
         Run(1, KeyCode.LeftArrow);
-        Run(1);
-        Run(2, KeyCode.LeftArrow);
         Assert.True(Find<Mover>().isFlash);
         Run(1);
         Assert.False(Find<Mover>().isFlash);
         Assert.Equal(1, Find<Mover>().FlashCD, 0.02f);
         Load(1);
-        Run(1, KeyCode.RightArrow);
-        Run(1);
+        DoubleTap(KeyCode.RightArrow);
         Run(10, KeyCode.RightArrow);
         Assert.False(Find<Mover>().isFlash);
         Assert.Equal(4.5f, Velocity.x, 0.2f);
