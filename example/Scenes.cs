@@ -127,7 +127,7 @@ public static class Scenes
         }
     }
 
-    private static GameObject Object(string name, float x, float y)
+    public static GameObject Object(string name, float x, float y)
     {
         GameObject made = new GameObject(name);
         made.transform.position = new Vector3(x, y, 0);
@@ -142,7 +142,7 @@ public static class Scenes
     }
 
     /// <summary>A trigger box.</summary>
-    private static GameObject Box(string name, float x, float y, float width, float height)
+    public static GameObject Box(string name, float x, float y, float width, float height)
     {
         GameObject made = Object(name, x, y);
         BoxCollider2D box = made.AddComponent<BoxCollider2D>();

@@ -37,15 +37,8 @@ static class Game
     /// <summary>An object at (x, y) with the given parent, or with a trigger box of that size if w > 0.</summary>
     public static GameObject Make(string name, float x, float y, float w = 0, float h = 0, GameObject parent = null)
     {
-        GameObject made = new GameObject(name);
-        Put(made, x, y);
+        GameObject made = w > 0 ? Scenes.Box(name, x, y, w, h) : Scenes.Object(name, x, y);
         made.transform.parent = parent?.transform;
-        if (w > 0)
-        {
-            BoxCollider2D box = made.AddComponent<BoxCollider2D>();
-            box.size = new Vector2(w, h);
-            box.isTrigger = true;
-        }
         return made;
     }
 

@@ -90,7 +90,14 @@ namespace UnityEngine
         }
 
         /// <summary>A collider scaled to no width or height covers nothing.</summary>
-        internal bool hasArea => box.min.x < box.max.x && box.min.y < box.max.y;
+        internal bool hasArea
+        {
+            get
+            {
+                var (min, max) = box;
+                return min.x < max.x && min.y < max.y;
+            }
+        }
     }
 
     public class BoxCollider2D : Collider2D
