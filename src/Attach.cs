@@ -20,7 +20,7 @@ public class Attach : MonoBehaviour
     {
         // Recorded before reparenting, so the remembered parent is the one held under
         // "PlayerParent", never the platform taken below.
-        if (transform.parent.tag == "PlayerParent")
+        if (transform.parent != null && transform.parent.tag == "PlayerParent")
         {
             originTransform = transform.parent;
         }

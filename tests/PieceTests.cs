@@ -37,6 +37,10 @@ public class PieceTests
         Put(Player, 10, 0.5f);
         Run(1);
         Assert.Equal("PlayerParent", Player.transform.parent.tag);
+        Player.transform.parent = null;
+        Put(Player, 3, 0.5f);
+        Run(1);
+        Assert.Same(ground.transform, Player.transform.parent);
     }
 
     [Fact]
