@@ -165,7 +165,7 @@ namespace UnityStandardAssets._2D
             // Uses last frame's damping, because damping is updated after this call.
             Vector3 newPos = Vector3.SmoothDamp(transform.position, aheadTargetPos, ref m_CurrentVelocity, damping);
             //调整聚焦范围，直接移动而不是smalldamp移动。
-            if (player_offset_pos.x <= minXandY.x || player_offset_pos.x >= maxXandY.x || player_offset_pos.y <= minXandY.y || player_offset_pos.y >= maxXandY.y && !inLeft)
+            if ((player_offset_pos.x <= minXandY.x || player_offset_pos.x >= maxXandY.x || player_offset_pos.y <= minXandY.y || player_offset_pos.y >= maxXandY.y) && !inLeft)
             {
                 damping = Mathf.Lerp(damping, bigDamp, Time.deltaTime * 3);
             }
