@@ -5,17 +5,14 @@ public class Bounce : MonoBehaviour
 {
 
     /// <summary>
-    /// Fields hold the last contact; temp_collider keeps the last player collider.
+    /// Fields hold the last contact.
     /// </summary>
-    private Vector2 collision_position;
     private Vector2 center_position;
     private Vector2 center_offset;
     public Vector2 force_direction;
 
     private float force;
     // Start is called before the first frame update
-
-    private Collider2D temp_collider;
 
     void Start()
     {
@@ -40,7 +37,6 @@ public class Bounce : MonoBehaviour
         {   
 
             Debug.Log("pengzhuang");
-            collision_position = collision.transform.position;
 
             // Needs a CircleCollider2D on this object; its offset gives the pad's centre.
             center_offset = transform.GetComponent<CircleCollider2D>().offset;
@@ -51,8 +47,6 @@ public class Bounce : MonoBehaviour
             // Not normalised, so the push grows with the distance from the centre. A player 1
             // right and 0.5 above the centre gets (1, 0.5) × 5 × 0.02 = (0.1, 0.05) at 50 fps.
             force_direction = new Vector2(collision.transform.position.x - center_position.x, collision.transform.position.y - center_position.y);
-            
-            temp_collider = collision;
             
             // Mover's bounce state is set before the displacement is applied. The player needs
             // both Mover and CharacterController2D.

@@ -7,7 +7,6 @@ public class TriggerEnter : MonoBehaviour {
 	public float static_time;
 	public Transform[] grandFa;
 	private List<Vector3> old_vector = new List<Vector3>();
-	private Vector3 temp1;
 	private int i;
 	// Use this for initialization
 	void Start () {
