@@ -518,7 +518,7 @@ public class Mover : MonoBehaviour
         }
         if (isRightUp)
         {
-            isRightUp = false; ;
+            isRightUp = false;
         }
         if (isUpUp)
         {

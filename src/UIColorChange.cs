@@ -46,6 +46,6 @@ public class UIColorChange : MonoBehaviour {
 		ui4.GetComponent<Image> ().color = Color.white;
 		ui5.GetComponent<Image> ().color = Color.white;
 		ifPaintcyan = false;
-		ifPainWhile = true;;
+		ifPainWhile = true;
 	}
 }

@@ -8,7 +8,7 @@ public class board : MonoBehaviour
 	/// The swap is one way. Leaving the trigger does not restore board1.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D col){
-        if (col.gameObject.transform.transform.tag == "Player"){
+        if (col.gameObject.transform.tag == "Player"){
             board1.GetComponent<SpriteRenderer>().enabled=false;
 			board2.GetComponent<SpriteRenderer>().enabled=true;
         }

@@ -16,7 +16,7 @@ public class fall_into_water : MonoBehaviour
     }
      void OnTriggerEnter2D(Collider2D col){
         // The isPlaying check keeps repeated entries from restarting the splash mid-clip.
-        if (col.gameObject.transform.transform.tag == "Player" && !m1.isPlaying){
+        if (col.gameObject.transform.tag == "Player" && !m1.isPlaying){
             m1.Play();
         }
     }

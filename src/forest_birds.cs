@@ -39,12 +39,12 @@ public class forest_birds : MonoBehaviour
     /// clips but lets a playing clip finish.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D col){
-        if (col.gameObject.transform.transform.tag == "Player"){
+        if (col.gameObject.transform.tag == "Player"){
             start = true;
         }
     }
     private void OnTriggerExit2D(Collider2D col){
-        if (col.gameObject.transform.transform.tag == "Player"){
+        if (col.gameObject.transform.tag == "Player"){
             start = false;
         }
     }
