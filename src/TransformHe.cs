@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TransformHe : MonoBehaviour {
 
-	private Vector3 player_scale;
+	private Vector3 origin_scale;
 	// Use this for initialization
 	void Start () {
 		
@@ -15,10 +15,10 @@ public class TransformHe : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other){
 		if (other.gameObject.transform.tag == "Player") {
 			// Saves this object's own scale so the exit can restore it.
-			player_scale = this.gameObject.transform.localScale;
+			origin_scale = this.gameObject.transform.localScale;
 
 			// Halves the height while the player is inside.
-			this.transform.localScale = new Vector3 (player_scale.x, player_scale.y/2f, player_scale.z);
+			this.transform.localScale = new Vector3 (origin_scale.x, origin_scale.y/2f, origin_scale.z);
 		}
 	}
 
@@ -26,7 +26,7 @@ public class TransformHe : MonoBehaviour {
 		if (other.gameObject.transform.tag == "Player") {
 			// If there was no enter first, the saved scale is still zero and this sets a zero
 			// scale.
-			this.transform.localScale = new Vector3 (player_scale.x, player_scale.y, player_scale.z);
+			this.transform.localScale = origin_scale;
 		}
 	}
 }
