@@ -27,7 +27,7 @@ public class UIColorChange : MonoBehaviour {
 		if (transform.position.x <= Left.x && ifPaintcyan == false) {
 			Paintcyan ();
 		} else if (transform.position.x >= Left.x && ifPainWhile == false) {
-			PainWhite ();
+			PaintWhite ();
 		}
 	}
 	void Paintcyan(){
@@ -39,7 +39,7 @@ public class UIColorChange : MonoBehaviour {
 		ifPaintcyan = true;
 		ifPainWhile = false;
 	}
-	void PainWhite(){
+	void PaintWhite(){
 		ui1.GetComponent<Image> ().color = Color.white;
 		ui2.GetComponent<Image> ().color = Color.white;
 		ui3.GetComponent<Image> ().color = Color.white;
