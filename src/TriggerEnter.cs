@@ -53,7 +53,7 @@ public class TriggerEnter : MonoBehaviour {
 			foreach (Transform t in grandFa) {
 				if (i != 0) {
 					// Restores each child to the scale saved at start.
-					t.gameObject.transform.localScale = new Vector3 (old_vector [i].x, old_vector [i].y, old_vector [i].z);
+					t.gameObject.transform.localScale = old_vector [i];
 				}
 				i++;
 			}
