@@ -1,4 +1,4 @@
-// Jobs 6 to 10: the cameras and the objects that follow the player.
+// The cameras and the objects that follow the player.
 using UnityEngine;
 using UnityStandardAssets._2D;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 1 to 5: Mover on chr_gesso, with CharacterController2D, in the scenes the example lays out.
+// Mover on chr_gesso, with CharacterController2D, in the scenes the example lays out.
 using Prime31;
 using UnityEngine;
 using Xunit;

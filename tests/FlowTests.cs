@@ -1,4 +1,4 @@
-// Jobs 11 to 19: level flow, menus and UI, with button handlers called as a UI button would.
+// Level flow, menus and UI, with button handlers called as a UI button would.
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,4 +1,4 @@
-// Jobs 20 to 32: level pieces placed into a loaded scene the way a scene would hold them.
+// Level pieces placed into a loaded scene the way a scene would hold them.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 33 to 38: music and sounds, driven by the player's position and movement.
+// Music and sounds, driven by the player's position and movement.
 using UnityEngine;
 using Xunit;
 using static Game;
